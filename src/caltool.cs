@@ -4,6 +4,11 @@ namespace CCAL
 {
     public class CalTool
     {
+        /// <summary>
+        /// Two directions closer than this, in radians, match; two further apart than PI minus it
+        /// are opposite. Rounding in a computed point keeps exact comparisons from holding.
+        /// </summary>
+        const double AngleTolerance = 1e-3;
 
         /// <summary>
         /// Euclidean distance; identical points return 0 without calling Math.Pow. Example: (0,0)
@@ -158,8 +163,9 @@ namespace CCAL
                 if (!extend)
                 {
                     // The point lies inside a segment when the directions end-to-point and
-                    // point-to-start match, which means the segment runs through it.
-                    if (GetLineAngle(line1endpt, CrossPt) == GetLineAngle(CrossPt, line1startpt) && GetLineAngle(line2endpt, CrossPt) == GetLineAngle(CrossPt, line2startpt))
+                    // point-to-start match within AngleTolerance, which means the segment runs
+                    // through it.
+                    if (Get2LineAngle(line1endpt, CrossPt, CrossPt, line1startpt) < AngleTolerance && Get2LineAngle(line2endpt, CrossPt, CrossPt, line2startpt) < AngleTolerance)
                     {
                         return true;
                     }
@@ -177,7 +183,7 @@ namespace CCAL
         public static float GetLengthPtToLine(PointF startPt, PointF endPt, PointF Pt)
         {
             double dblength=0;
-            if (GetLineAngle(endPt, Pt) == GetLineAngle(Pt, startPt) || Math.Abs(GetLineAngle(endPt, Pt) - GetLineAngle(Pt, startPt)) == Math.PI)
+            if (Get2LineAngle(endPt, Pt, Pt, startPt) < AngleTolerance || Get2LineAngle(endPt, Pt, Pt, startPt) > Math.PI - AngleTolerance)
             {
             
                 return (float)dblength;
@@ -199,7 +205,7 @@ namespace CCAL
             PointF ptprepiont;
             ptprepiont = new PointF();
 
-            if (GetLineAngle(endPt, Pt) == GetLineAngle(Pt, startPt))
+            if (Get2LineAngle(endPt, Pt, Pt, startPt) < AngleTolerance)
             {
                 ptprepiont = Pt;
             }
@@ -207,7 +213,7 @@ namespace CCAL
             {
                 // Pt lies on the line but outside the segment. Of the two endpoints, the one
                 // nearer to Pt is on Pt's side.
-                if (Math.Abs(GetLineAngle(endPt, Pt) - GetLineAngle(Pt, startPt)) == Math.PI)
+                if (Get2LineAngle(endPt, Pt, Pt, startPt) > Math.PI - AngleTolerance)
                 {
                     if (GetLineLength(endPt, Pt) < GetLineLength(startPt, Pt))
                     {
@@ -258,8 +264,8 @@ namespace CCAL
                         ptprepiont.Y = Pt.Y;
                     }
                     // The foot falls outside the segment when the two directions through it
-                    // differ.
-                    if (GetLineAngle(endPt, ptprepiont) != GetLineAngle(ptprepiont, startPt))
+                    // differ by AngleTolerance or more.
+                    if (Get2LineAngle(endPt, ptprepiont, ptprepiont, startPt) >= AngleTolerance)
                     {
                         if (!extend)
                         {

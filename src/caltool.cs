@@ -202,12 +202,12 @@ namespace CCAL
         /// </summary>
         public static PointF GetClosePt(PointF startPt, PointF endPt, PointF Pt, bool extend)
         {
-            PointF ptprepiont;
-            ptprepiont = new PointF();
+            PointF closePt;
+            closePt = new PointF();
 
             if (Get2LineAngle(endPt, Pt, Pt, startPt) < AngleTolerance)
             {
-                ptprepiont = Pt;
+                closePt = Pt;
             }
             else
             {
@@ -219,22 +219,22 @@ namespace CCAL
                     {
                         if (extend)
                         {
-                            ptprepiont = Pt;
+                            closePt = Pt;
                         }
                         else
                         {
-                            ptprepiont = endPt;
+                            closePt = endPt;
                         }
                     }
                     else
                     {
                         if (extend)
                         {
-                            ptprepiont = Pt;
+                            closePt = Pt;
                         }
                         else
                         {
-                            ptprepiont = startPt;
+                            closePt = startPt;
                         }
                     }
                 }
@@ -249,39 +249,39 @@ namespace CCAL
                             // neither horizontal nor vertical, so line1k is never 0 or infinite
                             // here.
                             double line2k = -1 / line1k;
-                            ptprepiont.X = (float)((Pt.Y - startPt.Y - line2k * Pt.X + line1k * startPt.X) / (line1k - line2k));
-                            ptprepiont.Y = (float)(line2k * ptprepiont.X + Pt.Y - line2k * Pt.X);
+                            closePt.X = (float)((Pt.Y - startPt.Y - line2k * Pt.X + line1k * startPt.X) / (line1k - line2k));
+                            closePt.Y = (float)(line2k * closePt.X + Pt.Y - line2k * Pt.X);
                         }
                         else
                         {
-                            ptprepiont.X = Pt.X;
-                            ptprepiont.Y = endPt.Y;
+                            closePt.X = Pt.X;
+                            closePt.Y = endPt.Y;
                         }
                     }
                     else
                     {
-                        ptprepiont.X = endPt.X;
-                        ptprepiont.Y = Pt.Y;
+                        closePt.X = endPt.X;
+                        closePt.Y = Pt.Y;
                     }
                     // The foot falls outside the segment when the two directions through it
                     // differ by AngleTolerance or more.
-                    if (Get2LineAngle(endPt, ptprepiont, ptprepiont, startPt) >= AngleTolerance)
+                    if (Get2LineAngle(endPt, closePt, closePt, startPt) >= AngleTolerance)
                     {
                         if (!extend)
                         {
-                            if (GetLineLength(endPt, ptprepiont) < GetLineLength(startPt, ptprepiont))
+                            if (GetLineLength(endPt, closePt) < GetLineLength(startPt, closePt))
                             {
-                                ptprepiont = endPt;
+                                closePt = endPt;
                             }
                             else
                             {
-                                ptprepiont = startPt;
+                                closePt = startPt;
                             }
                         }
                     }
                 }
             }
-            return ptprepiont;
+            return closePt;
         }
         
         

@@ -29,11 +29,10 @@ namespace CCAL
         /// </summary>
         public static float caltwolineangle(PointF line1startpt, PointF line1endpt, PointF line2startpt, PointF line2endpt, bool extend, ref PointF CrossPt)
         {
-            bool btry = true;
             float fangle = 0;
             
             fangle = Get2LineAngle(line1startpt, line1endpt, line2startpt, line2endpt);
-            Get2LineCrossPt(line1startpt, line1endpt, line2startpt, line2endpt, btry, ref CrossPt);
+            Get2LineCrossPt(line1startpt, line1endpt, line2startpt, line2endpt, true, ref CrossPt);
 
             return fangle;
         }
